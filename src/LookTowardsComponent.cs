@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class LookTowardsComponent : MonoBehaviour
+{
+    public Transform target;
+    public bool lockX;
+    public bool lockY;
+    public bool lockZ;
+    public bool lerp;
+    public float lerpSpeed;
+    // Update is called once per frame
+    void Update()
+    {
+        if (lerp)
+        {
+            Vector3 v = transform.eulerAngles;
+            // Locked axes replace that component of the direction with the object's own position
+            // coordinate, not zero.
+            Vector3 dir = target.position - transform.position;
+            if (lockX)
+                dir.x = transform.position.x;
+            if (lockY)
+                dir.y = transform.position.y;
+            if (lockZ)
+                dir.z = transform.position.z;
+            // Turns at most lerpSpeed times deltaTime radians per frame toward the direction; zero
+            // magnitude change.
+            Vector3 newDir = Vector3.RotateTowards(transform.forward, dir, lerpSpeed * Time.deltaTime, 0.0f);
+            transform.rotation = Quaternion.LookRotation(newDir);
+        }
+        else
+        {
+            // Angles before LookAt are saved so each locked axis can be restored afterwards.
+            Vector3 rotation = transform.rotation.eulerAngles;
+            // LookAt turns fully at once; the locks then put back the saved angle on each locked
+            // axis.
+            transform.LookAt(target);
+            if (lockX)
+                transform.rotation = Quaternion.Euler(rotation.x, transform.rotation.eulerAngles.y, transform.rotation.eulerAngles.z);
+            if (lockY)
+                transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x, rotation.y, transform.rotation.eulerAngles.z);
+            if (lockZ)
+                transform.rotation = Quaternion.Euler(transform.rotation.eulerAngles.x, transform.rotation.eulerAngles.y, rotation.z);
+        }
+    }
+}

@@ -14,15 +14,14 @@ public class LookTowardsComponent : MonoBehaviour
         if (lerp)
         {
             Vector3 v = transform.eulerAngles;
-            // Locked axes replace that component of the direction with the object's own position
-            // coordinate, not zero.
+            // Locked axes drop out of the direction: that component is set to zero.
             Vector3 dir = target.position - transform.position;
             if (lockX)
-                dir.x = transform.position.x;
+                dir.x = 0;
             if (lockY)
-                dir.y = transform.position.y;
+                dir.y = 0;
             if (lockZ)
-                dir.z = transform.position.z;
+                dir.z = 0;
             // Turns at most lerpSpeed times deltaTime radians per frame toward the direction; zero
             // magnitude change.
             Vector3 newDir = Vector3.RotateTowards(transform.forward, dir, lerpSpeed * Time.deltaTime, 0.0f);

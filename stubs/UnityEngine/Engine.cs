@@ -69,7 +69,7 @@ public static class Engine
                 Call(m, message, other);
     }
 
-    static MonoBehaviour[] Scripts() => Object.FindObjectsOfType<MonoBehaviour>();
+    static MonoBehaviour[] Scripts() => scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray();
     static bool Live(MonoBehaviour m) => m.enabled && m.gameObject.Active;
 
     // Messages are found by name and go only to enabled scripts of active objects.

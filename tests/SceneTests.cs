@@ -10,7 +10,10 @@ public class SceneTests
     [Fact]
     public void ArrowsWalkTurnAndIdle()
     {
+        Program.Play("");
+        Assert.True(scene.box.gameObject.activeSelf);
         Program.Play("right 20");
+        Assert.False(scene.box.gameObject.activeSelf);
         Transform player = scene.player.transform;
         Assert.Equal(1.9f, player.position.x, 3);
         Assert.Equal(0, player.position.z, 3);

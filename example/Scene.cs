@@ -22,7 +22,7 @@ public class Scene
         player.rb = body.AddComponent<Rigidbody>();
         player.anim = body.AddComponent<Animator>();
         player.wordManager = wordManager;
-        player.playerSpeed = 250;
+        player.playerSpeed = 5;
         player.wordAttackPrefab = WordAttackPrefab();
         GameObject ring = Child(body, "Ring");
         ring.AddComponent<DetectionRing>().wordManager = wordManager;

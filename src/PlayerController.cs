@@ -92,9 +92,8 @@ public class PlayerController : MonoBehaviour
     }
     public void MoveTowards(Vector3 dir)
     {
-        // Scaled by deltaTime, so velocity depends on frame length; playerSpeed must be large to
-        // give visible motion.
-        rb.velocity = dir * playerSpeed * Time.deltaTime;
+        // Units per second; the physics step scales it by the frame time.
+        rb.velocity = dir * playerSpeed;
     }
     public void RotateTowards(Vector3 dir)
     {

@@ -24,6 +24,8 @@ public class WordAttack : MonoBehaviour
         {
             if (enemyTarget != null)
                 transform.transform.position = Vector3.MoveTowards(transform.position, enemyTarget.transform.position, flySpeed * Time.deltaTime);
+            else
+                Destroy(gameObject);
         }
         
     }

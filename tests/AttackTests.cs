@@ -25,6 +25,8 @@ public class AttackTests
         Assert.Equal(2, Attacks());
         Assert.False(scene.box.gameObject.activeSelf);
         Assert.Equal("", scene.box.text);
+        // A second throw at the same targets: the attack whose enemy is already gone goes too.
+        Program.Play("FEE");
         Program.Play("wait 80");
         Assert.True(kneeRoot == null);
         Assert.True(sad != null);

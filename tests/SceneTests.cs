@@ -20,6 +20,11 @@ public class SceneTests
         Assert.Equal(90, player.eulerAngles.y, 2);
         Assert.Equal("Walking", scene.player.stateName);
         Assert.Equal(0, scene.player.anim.GetFloat("Blend"));
+        // Half-length frames: the same speed, 1 unit in 0.2 s.
+        Time.deltaTime = 0.01f;
+        Program.Play("right 20");
+        Time.deltaTime = 0.02f;
+        Assert.Equal(2.9f, player.position.x, 3);
 
         Program.Play("left right 1");
         Vector3 stopped = player.position;

@@ -8,9 +8,9 @@ public class HealthComponent : MonoBehaviour
     int max;
     public float GetFraction()
     {
-        // Integer fields are cast first, so 3 of 4 gives 0.75 rather than 0; max of zero gives
+        // current is cast first, so 3 of 4 gives 0.75 rather than 0; max of zero gives
         // infinity or NaN.
-        return (float)current/(float)max;
+        return (float)current/max;
     }
     public bool IsDead()
     {

@@ -13,7 +13,6 @@ public class LookTowardsComponent : MonoBehaviour
     {
         if (lerp)
         {
-            Vector3 v = transform.eulerAngles;
             // Locked axes drop out of the direction: that component is set to zero.
             Vector3 dir = target.position - transform.position;
             if (lockX)

@@ -23,7 +23,7 @@ public class WordAttack : MonoBehaviour
         if (isFlying)
         {
             if (enemyTarget != null)
-                transform.transform.position = Vector3.MoveTowards(transform.position, enemyTarget.transform.position, flySpeed * Time.deltaTime);
+                transform.position = Vector3.MoveTowards(transform.position, enemyTarget.transform.position, flySpeed * Time.deltaTime);
             else
                 Destroy(gameObject);
         }

@@ -86,8 +86,8 @@ public class ControlManager : MonoBehaviour
         
     }
 
-    public void DisplayInput(bool i)
+    public void DisplayInput(bool show)
     {
-        inputUI.SetActive(i);
+        inputUI.SetActive(show);
     }
 }
